@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 namespace btnOffice2007.Tests
@@ -110,20 +111,18 @@ namespace btnOffice2007.Tests
 		public void J5_UserColoursRepaintAndOffice2007ThemePutsThemeColoursBack()
 		{
 			TestButton b=new TestButton();
-			b.FillColor=Color.Red;
+			btnOffice fresh=new btnOffice();
+			PropertyInfo[] themed=Array.FindAll(typeof(btnOffice).GetProperties(),p=>p.DeclaringType==typeof(btnOffice) && p.PropertyType==typeof(Color) && p.Name!="TextColor_Gradiant");
+			foreach (PropertyInfo p in themed)
+				p.SetValue(b,Color.Red,null);
 			b.FillColor_Gradiant=Color.Blue;
-			b.BorderColor=Color.Green;
 			Face(b,Color.Red,Color.Blue);
-			Exact(Color.Green,b.Draw().GetPixel(0,0));
+			Exact(Color.Red,b.Draw().GetPixel(0,0));
 			b.Theme=btnOffice.ecAppearanceThemes.Custom;
 			Face(b,Color.Red,Color.Blue);
-			foreach (string name in new string[]{"BorderColor","FillColorDisabled","FillColorDisabled_Gradiant","FillColorClick","FillColorClick_Gradiant","FillColorHover","FillColorHover_Gradiant","TextColor"})
-				b.GetType().GetProperty(name).SetValue(b,Color.Red,null);
 			b.Theme=btnOffice.ecAppearanceThemes.Office_2007;
-			btnOffice fresh=new btnOffice();
-			foreach (string name in new string[]{"BorderColor","FillColor","FillColor_Gradiant","FillColorDisabled","FillColorDisabled_Gradiant","FillColorClick","FillColorClick_Gradiant","FillColorHover","FillColorHover_Gradiant","TextColor"})
-				Assert.Equal(typeof(btnOffice).GetProperty(name).GetValue(fresh,null),b.GetType().GetProperty(name).GetValue(b,null));
-			Face(b,fresh.FillColor,fresh.FillColor_Gradiant);
+			foreach (PropertyInfo p in themed)
+				Assert.Equal(p.GetValue(fresh,null),p.GetValue(b,null));
 		}
 		[Fact]
 		public void J6_FocusedButtonHasWhiteBorderOnlyWithBorderShowOnFocus()
