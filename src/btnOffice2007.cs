@@ -295,7 +295,8 @@ namespace System.Windows.Forms
 		
 		protected override void OnMouseDown(MouseEventArgs e)
 		{			
-			DownMouse=true;			
+			if (e.Button==MouseButtons.Left)
+				DownMouse=true;			
 			Invalidate();
 			base.OnMouseDown(e);
 		}
@@ -306,8 +307,8 @@ namespace System.Windows.Forms
 			{
 				DownMouse=false;
 				Invalidate();
-				base.OnMouseUp(e);
 			}
+			base.OnMouseUp(e);
 		}
 		
 		protected override void OnGotFocus(EventArgs e)
@@ -330,8 +331,8 @@ namespace System.Windows.Forms
 			{
 				DownMouse=true;				
 				Invalidate();
-				base.OnKeyDown(kevent);
 			}
+			base.OnKeyDown(kevent);
 		}
 		
 		protected override void OnKeyUp(KeyEventArgs kevent)
@@ -340,8 +341,8 @@ namespace System.Windows.Forms
 			{
 				DownMouse=false;				
 				Invalidate();
-				base.OnKeyUp(kevent);
 			}
+			base.OnKeyUp(kevent);
 		}
 	}
 }

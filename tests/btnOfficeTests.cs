@@ -34,7 +34,7 @@ namespace btnOffice2007.Tests
 	}
 	public class btnOfficeTests
 	{
-		const int LeftDown=0x201,LeftUp=0x202,RightUp=0x205;
+		const int LeftDown=0x201,LeftUp=0x202,RightDown=0x204,RightUp=0x205;
 		static void Near(Color expected,Color actual)
 		{
 			Assert.True(Math.Abs(expected.R-actual.R)<=12 && Math.Abs(expected.G-actual.G)<=12 && Math.Abs(expected.B-actual.B)<=12,
@@ -142,7 +142,7 @@ namespace btnOffice2007.Tests
 			Assert.Equal(new Size(16,16),icon.Size);
 		}
 		[Fact]
-		public void PressRules_RightUpKeepsPressOtherKeysDoNothingUnfocusedDownIsNotPressed()
+		public void PressRules_OnlyLeftOrSpacePressesUnfocusedDownIsNotPressedEveryUpAndKeyIsPassedOn()
 		{
 			TestButton b=new TestButton();
 			b.Mouse(LeftDown,1);
@@ -152,9 +152,18 @@ namespace btnOffice2007.Tests
 			b.Mouse(RightUp,0);
 			Face(b,b.FillColorClick,b.FillColorClick_Gradiant);
 			TestButton k=new TestButton();
+			int events=0;
+			k.MouseUp+=delegate { events++; };
+			k.KeyDown+=delegate { events++; };
+			k.KeyUp+=delegate { events++; };
 			k.TakeFocus();
+			k.Mouse(RightDown,2);
+			k.Mouse(RightUp,0);
+			Face(k,k.FillColor,k.FillColor_Gradiant);
 			k.PressKey(Keys.Enter);
 			Face(k,k.FillColor,k.FillColor_Gradiant);
+			k.ReleaseKey(Keys.Enter);
+			Assert.Equal(3,events);
 		}
 	}
 }
