@@ -52,7 +52,7 @@ namespace btnOffice2007.Tests
 			Near(bottom,bmp.GetPixel(2,b.Height-2));
 		}
 		[Fact]
-		public void J1_NewButtonPaintsOfficeFaceBorderAndCentredText()
+		public void NewButtonPaintsOfficeFaceBorderAndCentredText()
 		{
 			TestButton b=new TestButton();
 			b.Text="OK";
@@ -73,7 +73,7 @@ namespace btnOffice2007.Tests
 			Assert.InRange((top+bottom)/2,b.Height/2-4,b.Height/2+4);
 		}
 		[Fact]
-		public void J2_MouseEnterPaintsHoverFaceAndLeaveRestoresIt()
+		public void MouseEnterPaintsHoverFaceAndLeaveRestoresIt()
 		{
 			TestButton b=new TestButton();
 			b.MouseIn();
@@ -82,7 +82,7 @@ namespace btnOffice2007.Tests
 			Face(b,b.FillColor,b.FillColor_Gradiant);
 		}
 		[Fact]
-		public void J3_PressWithMouseOrSpacePaintsClickFaceAndReleaseClicks()
+		public void PressWithMouseOrSpacePaintsClickFaceAndReleaseClicks()
 		{
 			TestButton b=new TestButton();
 			int clicks=0;
@@ -101,14 +101,14 @@ namespace btnOffice2007.Tests
 			Assert.Equal(2,clicks);
 		}
 		[Fact]
-		public void J4_DisabledPaintsDisabledFace()
+		public void DisabledPaintsDisabledFace()
 		{
 			TestButton b=new TestButton();
 			b.Enabled=false;
 			Face(b,b.FillColorDisabled,b.FillColorDisabled_Gradiant);
 		}
 		[Fact]
-		public void J5_UserColoursRepaintAndOffice2007ThemePutsThemeColoursBack()
+		public void UserColoursRepaintAndOffice2007ThemePutsThemeColoursBack()
 		{
 			TestButton b=new TestButton();
 			btnOffice fresh=new btnOffice();
@@ -125,7 +125,7 @@ namespace btnOffice2007.Tests
 				Assert.Equal(p.GetValue(fresh,null),p.GetValue(b,null));
 		}
 		[Fact]
-		public void J6_FocusedButtonHasWhiteBorderOnlyWithBorderShowOnFocus()
+		public void FocusedButtonHasWhiteBorderOnlyWithBorderShowOnFocus()
 		{
 			TestButton b=new TestButton();
 			b.TakeFocus();
@@ -134,7 +134,7 @@ namespace btnOffice2007.Tests
 			Exact(Color.White,b.Draw().GetPixel(0,0));
 		}
 		[Fact]
-		public void J7_ToolboxBitmapGivesEmbeddedIcon()
+		public void ToolboxBitmapGivesEmbeddedIcon()
 		{
 			ToolboxBitmapAttribute a=(ToolboxBitmapAttribute)TypeDescriptor.GetAttributes(typeof(btnOffice))[typeof(ToolboxBitmapAttribute)];
 			Image icon=a.GetImage(typeof(btnOffice));
