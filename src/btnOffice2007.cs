@@ -208,7 +208,7 @@ namespace System.Windows.Forms
 				return _BorderShowOnFocus;
 			}
 		}
-		bool SwapMouse=false;
+		bool HoverMouse=false;
 		bool DownMouse=false;
 		bool HasFocus=false;
 		private ecAppearanceThemes _Theme;
@@ -228,7 +228,7 @@ namespace System.Windows.Forms
 			TextColor=new System.Drawing.Drawing2D.LinearGradientBrush(new Point(0,0),new Point(0,Height),_TextColor,_TextColor_Gradiant);
 			if (Enabled)
 			{
-				if (SwapMouse)
+				if (HoverMouse)
 				{
 					Brush MF=null;
 					MF=new System.Drawing.Drawing2D.LinearGradientBrush(new Point(0,0),new Point(0,Height),FillColorHover,FillColorHover_Gradiant);
@@ -281,14 +281,14 @@ namespace System.Windows.Forms
 		
 		protected override void OnMouseLeave(EventArgs e)
 		{
-			SwapMouse=false;		
+			HoverMouse=false;		
 			Invalidate();
 			base.OnMouseLeave(new EventArgs());
 		}
 		
 		protected override void OnMouseEnter(EventArgs e)
 		{
-			SwapMouse=true;		
+			HoverMouse=true;		
 			Invalidate();
 			base.OnMouseEnter(new EventArgs());
 		}
