@@ -222,23 +222,19 @@ namespace System.Windows.Forms
 		}		
 		protected override void OnPaint(PaintEventArgs e)
 		{			
-			Brush TextColor=null;
-			SizeF s =new SizeF();
 			Color Tbc=_BorderColor;
-			TextColor=new System.Drawing.Drawing2D.LinearGradientBrush(new Point(0,0),new Point(0,Height),_TextColor,_TextColor_Gradiant);
+			Brush TextBrush=new System.Drawing.Drawing2D.LinearGradientBrush(new Point(0,0),new Point(0,Height),_TextColor,_TextColor_Gradiant);
 			if (Enabled)
 			{
 				if (HoverMouse)
 				{
-					Brush MF=null;
-					MF=new System.Drawing.Drawing2D.LinearGradientBrush(new Point(0,0),new Point(0,Height),FillColorHover,FillColorHover_Gradiant);
+					Brush MF=new System.Drawing.Drawing2D.LinearGradientBrush(new Point(0,0),new Point(0,Height),FillColorHover,FillColorHover_Gradiant);
 					e.Graphics.FillRectangle(MF,ClientRectangle);
 					MF.Dispose();
 				}
 				else
 				{	
-					Brush BF=null;
-					BF=new System.Drawing.Drawing2D.LinearGradientBrush(new Point(0,0),new Point(0,Height),_FillColor,_FillColor_Gradiant);
+					Brush BF=new System.Drawing.Drawing2D.LinearGradientBrush(new Point(0,0),new Point(0,Height),_FillColor,_FillColor_Gradiant);
 					e.Graphics.FillRectangle(BF,ClientRectangle);
 					BF.Dispose();
 				}
@@ -250,8 +246,7 @@ namespace System.Windows.Forms
 					pe.DashStyle=System.Drawing.Drawing2D.DashStyle.Dot;
 					if (DownMouse)
 					{
-						Brush DOWN=null;
-						DOWN=new System.Drawing.Drawing2D.LinearGradientBrush(new Point(0,0),new Point(0,Height),FillColorClick,FillColorClick_Gradiant);
+						Brush DOWN=new System.Drawing.Drawing2D.LinearGradientBrush(new Point(0,0),new Point(0,Height),FillColorClick,FillColorClick_Gradiant);
 						e.Graphics.FillRectangle(DOWN,ClientRectangle);
 						DOWN.Dispose();
 					}
@@ -260,23 +255,22 @@ namespace System.Windows.Forms
 			}
 			else
 			{
-				Brush BF=null;
-				BF=new System.Drawing.Drawing2D.LinearGradientBrush(new Point(0,0),new Point(0,Height),_FillColorDisabled,_FillColorDisabled_Gradiant);
+				Brush BF=new System.Drawing.Drawing2D.LinearGradientBrush(new Point(0,0),new Point(0,Height),_FillColorDisabled,_FillColorDisabled_Gradiant);
 				e.Graphics.FillRectangle(BF,ClientRectangle);
 				BF.Dispose();
 			}			
-			s=e.Graphics.MeasureString(this.Text,Font);
+			SizeF s=e.Graphics.MeasureString(this.Text,Font);
 			if (DownMouse && Enabled)
 			{
 				ControlPaint.DrawBorder(e.Graphics,ClientRectangle,_BorderColor,ButtonBorderStyle.Solid);
-				e.Graphics.DrawString(this.Text,Font,TextColor,(Width-s.Width)/2+2,(Height-s.Height)/2);
+				e.Graphics.DrawString(this.Text,Font,TextBrush,(Width-s.Width)/2+2,(Height-s.Height)/2);
 			}
 			else
 			{
 				ControlPaint.DrawBorder(e.Graphics,ClientRectangle,Tbc,ButtonBorderStyle.Solid);
-				e.Graphics.DrawString(this.Text,Font,TextColor,(Width-s.Width)/2+2,(Height-s.Height)/2);
+				e.Graphics.DrawString(this.Text,Font,TextBrush,(Width-s.Width)/2+2,(Height-s.Height)/2);
 			}
-			TextColor.Dispose();
+			TextBrush.Dispose();
 		}
 		
 		protected override void OnMouseLeave(EventArgs e)
