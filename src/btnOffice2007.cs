@@ -242,15 +242,12 @@ namespace System.Windows.Forms
 				{
 					if (_BorderShowOnFocus)
 						Tbc=Color.White;					
-					Pen pe=new Pen(ForeColor);
-					pe.DashStyle=System.Drawing.Drawing2D.DashStyle.Dot;
 					if (DownMouse)
 					{
 						Brush DOWN=new System.Drawing.Drawing2D.LinearGradientBrush(new Point(0,0),new Point(0,Height),FillColorClick,FillColorClick_Gradiant);
 						e.Graphics.FillRectangle(DOWN,ClientRectangle);
 						DOWN.Dispose();
 					}
-					pe.Dispose();
 				}
 			}
 			else
