@@ -30,7 +30,7 @@ namespace System.Windows.Forms
 			// 
 			this.Name = "outline_button";
 			this.Size = new System.Drawing.Size(62,62);
-			Font = new Font("Tahoma",9.75f,FontStyle.Regular,GraphicsUnit.Point,Convert.ToByte(0));
+			Font = new Font("Tahoma",9.75f,FontStyle.Regular,GraphicsUnit.Point,0);
 		}			
 		#endregion
 		public enum ecAppearanceThemes
