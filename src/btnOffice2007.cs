@@ -274,14 +274,14 @@ namespace System.Windows.Forms
 		{
 			HoverMouse=false;		
 			Invalidate();
-			base.OnMouseLeave(new EventArgs());
+			base.OnMouseLeave(e);
 		}
 		
 		protected override void OnMouseEnter(EventArgs e)
 		{
 			HoverMouse=true;		
 			Invalidate();
-			base.OnMouseEnter(new EventArgs());
+			base.OnMouseEnter(e);
 		}
 		
 		protected override void OnMouseDown(MouseEventArgs e)
